@@ -113,6 +113,7 @@ public GameObject game_fail;
 		
 		Time.timeScale = 0;
 		rcc_canvas.SetActive (false);
+		pause.SetActive (true);
 		AdsManager.Instance.showUnityAdmob ();
 		AdsManager.Instance.showSmallBanner ();
 	}
