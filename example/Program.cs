@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 public static class LevelScene
 {
-	static GameObject Make(string name, bool active = true)
+	public static GameObject Make(string name, bool active = true)
 	{
 		var g = new GameObject(name);
 		g.SetActive(active);

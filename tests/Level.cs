@@ -13,12 +13,7 @@ static class Level
 
 	public static string LoadedScene => SceneManager.GetActiveScene().name;
 
-	public static GameObject Object(bool active = false)
-	{
-		var o = new GameObject("object");
-		o.SetActive(active);
-		return o;
-	}
+	public static GameObject Object(bool active = false) => LevelScene.Make("object", active);
 
 	public static GameObject[] Objects(int n) => Enumerable.Range(0, n).Select(_ => Object()).ToArray();
 
