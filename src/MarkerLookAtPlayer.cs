@@ -23,11 +23,11 @@ public class MarkerLookAtPlayer : MonoBehaviour {
 			targetRotation =Quaternion.LookRotation(chase_cars[selected_chase_cars].transform.position-transform.position).eulerAngles;
 
 		}
-		Vector3 dir = transform.eulerAngles;
+		Vector3 angles = transform.eulerAngles;
 		// Only yaw is damped; SmoothDampAngle turns the short way across 0/360.
-		dir.y =Mathf.SmoothDampAngle(dir.y,targetRotation.y,ref angularVelocity.y, dampSpeed);
-		dir.z = 0;
-		transform.rotation = Quaternion.Euler(dir);
+		angles.y =Mathf.SmoothDampAngle(angles.y,targetRotation.y,ref angularVelocity.y, dampSpeed);
+		angles.z = 0;
+		transform.rotation = Quaternion.Euler(angles);
 
 
 		
